@@ -1,0 +1,7 @@
+public enum WeaponType
+{
+    None,
+    Rifle,
+    Grenade,
+    Bazooka
+}
