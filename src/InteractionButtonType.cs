@@ -1,0 +1,6 @@
+public enum InteractionButtonType
+{
+    None,
+    GunStore,
+    DanceBar
+}

@@ -1,0 +1,6 @@
+public enum InteractionType
+{
+    ShowMiddleFinger,
+    PlantTimerBomb,
+    Dance
+}

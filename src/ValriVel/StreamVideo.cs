@@ -1,0 +1,9 @@
+using ZENVOVIK;
+
+namespace ValriVel
+{
+	public class StreamVideo
+	{
+		public static event System.Action<int, RewardedVideoType> OnVideoFinished;
+	}
+}

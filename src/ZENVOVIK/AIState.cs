@@ -1,0 +1,7 @@
+namespace ZENVOVIK
+{
+    public enum AIState
+    {
+        Idle
+    }
+}

@@ -1,0 +1,8 @@
+namespace ZENVOVIK
+{
+    public enum ActionType
+    {
+        ThrowGrenade,
+        PlantTimerBomb
+    }
+}

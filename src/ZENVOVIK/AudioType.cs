@@ -1,0 +1,14 @@
+namespace ZENVOVIK
+{
+    public enum AudioType
+    {
+        FallFromBuilding,
+        PlayerNearBy,
+        StealingCar,
+        KilledPedestrian,
+        Abuse,
+        ProvokePedestrian,
+        TriggerEnter,
+        TriggerExit
+    }
+}

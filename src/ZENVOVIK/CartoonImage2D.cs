@@ -1,0 +1,6 @@
+namespace ZENVOVIK
+{
+	public class CartoonImage2D : ImageExtended
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZENVOVIK
+{
+	public class GenericProperty : ImageExtended
+	{
+		public string fullName;
+		public string DescriptionText;
+		public int price;
+	}
+}

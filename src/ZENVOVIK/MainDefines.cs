@@ -1,0 +1,7 @@
+namespace ZENVOVIK
+{
+	public class MainDefines
+	{
+		public static bool INSTANT_DESCRIPTIONS = false;
+	}
+}

@@ -1,0 +1,12 @@
+namespace ZENVOVIK
+{
+    public enum ObjectiveType
+    {
+        stealCars,
+        stealCopter,
+        killPeople,
+        blastCars,
+        killPeopleByCar,
+        shareScreenshot
+    }
+}

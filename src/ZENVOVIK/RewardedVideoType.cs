@@ -1,0 +1,9 @@
+namespace ZENVOVIK
+{
+    public enum RewardedVideoType
+    {
+        CashPurchase,
+        MedPack,
+        DanceBar
+    }
+}

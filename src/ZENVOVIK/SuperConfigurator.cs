@@ -1,0 +1,7 @@
+namespace ZENVOVIK
+{
+	public class SuperConfigurator
+	{
+		public const string BUNDLE_IDENTIFIER = "com.example.game";
+	}
+}
