@@ -60,7 +60,10 @@ public class GPGSManager : MonoBehaviour
 	#region Google Play Related
 	void LogIn()
 	{
-		
+		Social.localUser.Authenticate ((bool success) => 
+			{
+				Debug.Log("Login " + success);
+			});
 	}
 
 	//Show leaderboard.

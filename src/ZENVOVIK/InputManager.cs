@@ -202,6 +202,7 @@ namespace ZENVOVIK
 		
 		public void ShowMissionInformationText(string text, float time)
 		{
+			UIManager.Instance.Mission.ShowMissionInformation(text);
 		}
 		
 		public void ShowGenericInformation(string text, float time)
