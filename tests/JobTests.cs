@@ -226,11 +226,11 @@ public class JobTests : GameTest
 	{
 		EnterGame();
 		Run("call GPGSManager ShowLeaderboard", "move CashRecieved 0 500 0");
-		string received = Run("call UIManager RecieveCash 500");
+		UIManager.Instance.RecieveCash(500);
+		Near(new Vector3(0f, -300f, 0f), Find("CashRecieved").transform.localPosition);
 		Assert.Equal("$\t500", TextOf("CashRecievedAmount"));
 		Assert.Equal(500, Saved().actualTotalCash);
-		Assert.Contains("[social] score 500 on YOUR_LEADERBOARD_MONEY_ID", received);
-		Assert.InRange(Find("CashRecieved").transform.localPosition.y, -300f, -280f);
+		Assert.Contains("[social] score 500 on YOUR_LEADERBOARD_MONEY_ID", Output);
 		Run("wait 1");
 		Near(Vector3.zero, Find("CashRecieved").transform.localPosition);
 
