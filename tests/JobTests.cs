@@ -85,6 +85,10 @@ public class JobTests : GameTest
 		Run("set SensitivitySlider 0.2", "press Pause", "");
 		Assert.Equal(0.7f, Get<Slider>("SensitivitySlider").value);
 		Assert.Contains("[scene] MainMenu loaded", Run("call PauseScreen OnMainMenuClick"));
+
+		Restart();
+		EnterGame();
+		Assert.Equal(0.7f, Pedestrian.MAIN_PEDESTRIAN.sensitivity);
 	}
 
 	[Fact]
@@ -141,7 +145,7 @@ public class JobTests : GameTest
 		Run("call GunStoreBuilding ToggleBuilding false");
 		Assert.Equal(100f, owner.life);
 		Near(new Vector3(100f, 0f, 52f), owner.transform.position);
-		Run("call GunStoreBuilding ToggleBuilding true", "wait 21");
+		Run("call GunStoreBuilding ToggleBuilding true", "wait 14");
 		Assert.Equal(2, Count(Output, "[sound] GunOwner: OwnerLine"));
 	}
 
@@ -169,6 +173,11 @@ public class JobTests : GameTest
 
 		Run("move Dancer1 0 0 0", "call DanceBarBuilding ToggleBuilding false");
 		Near(new Vector3(-248f, 0f, 8f), Find("Dancer1").transform.position);
+
+		Run("quit");
+		Restart();
+		EnterGame();
+		Assert.Equal(500, Cash);
 	}
 
 	[Fact]

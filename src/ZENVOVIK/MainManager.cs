@@ -15,6 +15,11 @@ namespace ZENVOVIK
 		{
 			MAIN_MANAGER = this;
 		}
+
+		void OnApplicationQuit ()
+		{
+			ConfigSaver.CONFIG_SAVER.SaveConfig ();
+		}
 		#endregion
 
 		#region Custom Functions

@@ -60,6 +60,7 @@ namespace ZENVOVIK
 			}
 
 			m_StartPosition = transform.position;
+			UpdateSensitivity ();
 		}
 		#endregion
 
