@@ -17,14 +17,14 @@ public class PlayerManager : MonoBehaviour
 
 	#region Properties
 	/// <summary>
-	/// currentLevel is 1-based, so level 1 reads levelData[0]. It must stay between 1 and the
-	/// number of entries.
+	/// currentLevel is 1-based, so level 1 reads levelData[0]. Once the last level is cleared it
+	/// is one past the entries, and the last level's data is read.
 	/// </summary>
 	public LevelData CurrentLevelData
 	{
 		get
 		{
-			return playerData.levelData[playerData.currentLevel-1];
+			return playerData.levelData[Mathf.Min (playerData.currentLevel, playerData.levelData.Length)-1];
 		}
 	}
 	public static PlayerManager Instance
@@ -192,7 +192,7 @@ public class PlayerManager : MonoBehaviour
 		if (IsCurrentLevelCleared()) 
 		{
 			InputManager.INPUT_MANAGER.OpenLevelClearScreen (2f);
-			PlayerManager.Instance.playerData.currentLevel++;
+			PlayerManager.Instance.playerData.currentLevel = Mathf.Min (PlayerManager.Instance.playerData.currentLevel + 1, playerData.levelData.Length + 1);
 			PlayerManager.Instance.SaveData ();
 		}
 	}
@@ -216,7 +216,7 @@ public class PlayerManager : MonoBehaviour
 						{
 							// Besides answering, the check marks the level finished in the data
 							// that is saved.
-							playerData.levelData [playerData.currentLevel-1].isLevelFinished = true;
+							CurrentLevelData.isLevelFinished = true;
 							return true;
 						}
 					}

@@ -42,8 +42,12 @@ public class RuleTests : GameTest
 		{
 			Run("call PlayerManager UpdateObjective " + objective);
 		}
-		Assert.Equal(4, PlayerManager.Instance.playerData.currentLevel);
-		Assert.Contains("[scene] MainMenu loaded", Run("wait 2.1", "call HUD OnLevelClearOkClick"));
+		string run = Run("call PlayerManager UpdateObjective killPeople", "wait 2.1");
+		Assert.Equal((4, "LEVEL 3 CLEAR"), (PlayerManager.Instance.playerData.currentLevel, TextOf("LevelClearHeader")));
+		run += Run("call HUD OnLevelClearOkClick");
+		Assert.Contains("[scene] MainMenu loaded", run);
+		Assert.DoesNotContain("[exception]", run);
+		Assert.Equal("LEVEL 4", TextOf("Level"));
 	}
 
 	[Fact]

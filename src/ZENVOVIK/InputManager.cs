@@ -465,14 +465,14 @@ namespace ZENVOVIK
 				
 					numberOfDescriptionCharsToShowInStore += 40*Time.fixedDeltaTime;
 				
-					if(numberOfDescriptionCharsToShowInStore >= tempString.Length-1)
+					if(numberOfDescriptionCharsToShowInStore >= tempString.Length)
 					{
-						numberOfDescriptionCharsToShowInStore = tempString.Length-1;
+						numberOfDescriptionCharsToShowInStore = tempString.Length;
 					}
 					
 					if(MainDefines.INSTANT_DESCRIPTIONS)
 					{
-						numberOfDescriptionCharsToShowInStore = tempString.Length-1;
+						numberOfDescriptionCharsToShowInStore = tempString.Length;
 					}
 
 					string substringTempString = tempString.Substring(0, (int)numberOfDescriptionCharsToShowInStore);
@@ -534,7 +534,7 @@ namespace ZENVOVIK
 					
 					ConfigSaver.CONFIG_SAVER.parameters.leftVideosToSee += 2;
 
-					ConfigSaver.CONFIG_SAVER.parameters.cashToGiveForEveryVideo += 2500;
+					ConfigSaver.CONFIG_SAVER.parameters.cashToGiveForEveryVideo = 2500;
 
 					ConfigSaver.CONFIG_SAVER.SaveConfig();
 				}

@@ -193,6 +193,11 @@ namespace UnityEngine
 		{
 			return Clamp(value, 0f, 1f);
 		}
+
+		public static int Min(int a, int b)
+		{
+			return Math.Min(a, b);
+		}
 	}
 
 	public struct Color
