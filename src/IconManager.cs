@@ -53,7 +53,7 @@ public class IconManager : MonoBehaviour
 					// Within 170 units the icon sits on its anchor. Farther out it is pinned to
 					// the 170-unit circle toward the anchor, so an anchor 300 units east shows 170
 					// units east.
-					if (Vector3.Distance (m_OriginalPosition [i], mainCharPosition) < 170f) 
+					if (Vector3.Distance (m_OriginalPosition [i], mainCharPosition) < Constant.ICON_DISTANCE) 
 					{
 						// Icons from index 5 up snap to their parent's centre and re-record it as
 						// the anchor, so they follow a moving parent.
@@ -70,7 +70,7 @@ public class IconManager : MonoBehaviour
 					else 
 					{
 						Vector3 direction = (m_OriginalPosition [i] - mainCharPosition).normalized;
-						Vector3 newPos = m_MainChar.position + (170f * direction);
+						Vector3 newPos = m_MainChar.position + (Constant.ICON_DISTANCE * direction);
 						// The icon keeps its own height and only moves horizontally.
 						newPos.y = m_Icons [i].position.y;
 						m_Icons [i].position = newPos;

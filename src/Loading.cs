@@ -12,6 +12,6 @@ public class Loading : MonoBehaviour
 	public void OnContinueClick ()
 	{
 		//Load Gun Battle Arena Scene
-		SceneManager.LoadScene ("_GBA");
+		SceneManager.LoadScene (Constant.GAME_SCENE);
 	}
 }

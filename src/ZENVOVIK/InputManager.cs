@@ -901,11 +901,11 @@ namespace ZENVOVIK
 			ResetObjective();
 			if (PlayerManager.Instance.playerData.currentLevel > PlayerManager.Instance.playerData.levelData.Length)
 			{
-				SceneManager.LoadScene("MainMenu");	
+				SceneManager.LoadScene(Constant.MENU_SCENE);	
 			}
 			else
 			{
-				SceneManager.LoadScene("_GBA");	
+				SceneManager.LoadScene(Constant.GAME_SCENE);	
 			}
 		}
 		
