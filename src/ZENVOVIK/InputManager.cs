@@ -445,7 +445,7 @@ namespace ZENVOVIK
 					}
 				}
 				
-				GenericProperty property2 = storeButtonList[selectedPropertyIndex].GetComponent<GenericProperty>();
+				GenericProperty selectedProperty = storeButtonList[selectedPropertyIndex].GetComponent<GenericProperty>();
 		
 				Store_selector.gameObject.SetActive(false);
 				
@@ -459,9 +459,9 @@ namespace ZENVOVIK
 				
 				if(somethingSelected)
 				{
-					SeletecStoreNameText.text = property2.fullName;
+					SeletecStoreNameText.text = selectedProperty.fullName;
 					
-					string tempString = property2.DescriptionText;
+					string tempString = selectedProperty.DescriptionText;
 				
 					numberOfDescriptionCharsToShowInStore += 40*Time.fixedDeltaTime;
 				
@@ -479,7 +479,7 @@ namespace ZENVOVIK
 					
 					SeletecStoreDescriptionText.text = substringTempString;
 					
-					SeletecStorePrice.text = property2.price +"$";
+					SeletecStorePrice.text = selectedProperty.price +"$";
 					
 					SeletecStorePrice.gameObject.SetActive(ConfigSaver.CONFIG_SAVER.parameters.listOfUnlockedProperties[selectedPropertyIndex] == 0);
 				}
@@ -509,7 +509,7 @@ namespace ZENVOVIK
 				{
 					Debug.Log("StoreUnlockButton");
 					
-					if(BuySomething(property2.price, true))
+					if(BuySomething(selectedProperty.price, true))
 					{
 						ConfigSaver.CONFIG_SAVER.parameters.listOfUnlockedProperties[selectedPropertyIndex] = 1;
 
